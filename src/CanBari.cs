@@ -59,14 +59,12 @@ float hpScl = target.heal / target.healBase;
 		
 
 
-		float scl = experience / experienceBase;
-   		exbar.rectTransform.localScale = new Vector3(scl, 1, 1);
-
-
-// Clamped only after drawing, so one frame may show the bar wider than 1 before it settles.
 if (experience >= experienceBase) {
 		experience = experienceBase;
 			}
+
+		float scl = experience / experienceBase;
+   		exbar.rectTransform.localScale = new Vector3(scl, 1, 1);
 	
 
 

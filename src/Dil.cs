@@ -156,8 +156,8 @@ if (MyToggle != null && MyToggle.isOn == false)
 
 public void KanEfektiKapali() {
 
-// Always re-enables blood, regardless of the toggle.
-ObscuredPrefs.SetInt("KanEfektiKapali", 0);
+// Turns blood off, regardless of the toggle.
+ObscuredPrefs.SetInt("KanEfektiKapali", 1);
 }
 
 }
