@@ -36,44 +36,42 @@ public class Sahne
 
         GameObject hud = new GameObject("HUD");
         canBari = hud.AddComponent<CanBari>();
-        canBari.canbar = Nesne("CanBar").AddComponent<Image>();
-        canBari.exbar = Nesne("ExBar").AddComponent<Image>();
+        canBari.canbar = new GameObject("CanBar").AddComponent<Image>();
+        canBari.exbar = new GameObject("ExBar").AddComponent<Image>();
         canBari.experienceBase = 100;
         canBari.OverMenu = Menu("OverMenu");
         enemyCan = hud.AddComponent<EnemyCan>();
-        enemyCan.canbar = Nesne("EnemyBar").AddComponent<Image>();
+        enemyCan.canbar = new GameObject("EnemyBar").AddComponent<Image>();
         enemyCan.Enemmi = Menu("EnemyPanel");
         canManager = hud.AddComponent<CanManager>();
-        canManager.canText = Nesne("CanText").AddComponent<Text>();
+        canManager.canText = new GameObject("CanText").AddComponent<Text>();
         moneyManager = hud.AddComponent<MoneyManager>();
-        moneyManager.moneyText = Nesne("MoneyText").AddComponent<Text>();
+        moneyManager.moneyText = new GameObject("MoneyText").AddComponent<Text>();
         envanter = hud.AddComponent<Envanter>();
         arrowManager = hud.AddComponent<ArrowManager>();
 
-        dil = Nesne("Ayarlar").AddComponent<Dil>();
-        dil.MyToggle = Nesne("KanEfekti").AddComponent<Toggle>();
+        dil = new GameObject("Ayarlar").AddComponent<Dil>();
+        dil.MyToggle = new GameObject("KanEfekti").AddComponent<Toggle>();
         dil.MyToggle.isOn = true;
 
         yakinDusman = Dusman("Dusman1", new Vector3(1, 0, 0));
         uzakDusman = Dusman("Dusman2", new Vector3(8, 0, 0));
 
         GameObject levelMenu = Menu("LevelMenu");
-        GameObject emanetciNesne = Nesne("Emanetci");
+        GameObject emanetciNesne = new GameObject("Emanetci");
         emanetciNesne.transform.position = new Vector3(0, 0, 3);
         emanetciNesne.AddComponent<Animation>();
         emanetci = emanetciNesne.AddComponent<Emanetci>();
         emanetci.range = 5;
         emanetci.idle = new AnimationClip { name = "idle" };
         emanetci.EmanetMenu = Menu("EmanetMenu");
-        emanetci.EmanetAlButton = Nesne("EmanetAlButton");
+        emanetci.EmanetAlButton = new GameObject("EmanetAlButton");
         emanetci.EmanetAlindi = Menu("EmanetAlindi");
         emanetci.LeveMenu = levelMenu;
 
-        level = Nesne("Hedef").AddComponent<Level>();
+        level = new GameObject("Hedef").AddComponent<Level>();
         level.LevelMenu = levelMenu;
     }
-
-    static GameObject Nesne(string ad) => new GameObject(ad);
 
     static GameObject Menu(string ad)
     {
