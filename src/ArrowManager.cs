@@ -8,12 +8,6 @@ public class ArrowManager : MonoBehaviour
     public int okSayisi = 10;
     public int okHasari = 10;
     public GameObject hedef;
-    public Figher player;
-
-    void Start()
-    {
-        player = FindObjectOfType<Figher>();
-    }
 
     /// <summary>
     /// Changes the arrow count by the argument; a negative one shoots that many arrows at the aim.
@@ -30,7 +24,7 @@ public class ArrowManager : MonoBehaviour
 
     public void AimChanger()
     {
-        hedef = player.FindClosestEnemy();
+        hedef = FindObjectOfType<Figher>().FindClosestEnemy();
     }
 
     public void AimBut()

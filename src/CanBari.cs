@@ -50,9 +50,10 @@ target = FindObjectOfType<Figher>();
 
 
 
-    void FixedUpdate()
+    void Update()
     {
-
+// Until Takip finds a fighter spawned after this object, there is nothing to draw or strike with.
+if (target == null) return;
 // The bar scales horizontally by the health ratio, so 30 of 100 health gives a width of 0.3.
 float hpScl = target.heal / target.healBase;
    		canbar.rectTransform.localScale = new Vector3(hpScl, 1, 1);
@@ -68,7 +69,7 @@ if (experience >= experienceBase) {
 	
 
 
-// dyx makes this run once per scene; without it, ads and the menu would fire every physics step.
+// dyx makes this run once per scene; without it, ads and the menu would fire every frame.
 if (Figher.dying == false && dyx== false &&  Figher.Mounted == false && ThirdPersonController.dyer == true ) {
 ReklamScript.InsterstitialGoster();
 ReklamScript.BannerGoster();

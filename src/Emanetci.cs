@@ -60,9 +60,9 @@ public class Emanetci : MonoBehaviour
         // The idle clip is cross-faded every step, so any other clip on this Animation gets pulled
         // back to idle.
         this.GetComponent<Animation>().CrossFade(idle.name);
-        // Inside range the giver keeps turning toward the player. Outside it the offer menu is
-        // closed every step, so walking away hides it.
-        if (Vector3.Distance(transform.position, player.transform.position) < this.range)
+        // Inside range the giver keeps turning toward the player. Outside it, or before the player
+        // is found, the offer menu is closed every step, so walking away hides it.
+        if (player != null && Vector3.Distance(transform.position, player.transform.position) < this.range)
         {
             this.transform.LookAt(player.transform.position);
         }

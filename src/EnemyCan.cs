@@ -36,9 +36,9 @@ public class EnemyCan : MonoBehaviour {
 
 
 
-        // FindClosestEnemy is called twice here. The target is cleared whenever the player has no
-        // opponent, even if an enemy is near.
-        if (player.opponent != null && player.FindClosestEnemy() != null) {
+        // FindClosestEnemy is called twice here. The target is cleared whenever the player is not
+        // found yet or has no opponent, even if an enemy is near.
+        if (player != null && player.opponent != null && player.FindClosestEnemy() != null) {
             target = player.FindClosestEnemy().GetComponent<Mob>();
             // The cast keeps the division fractional. For example, health 30 with maxHealth 120
             // gives 0.25.
