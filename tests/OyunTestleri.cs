@@ -124,6 +124,11 @@ public class OyunTestleri
         s.envanter.KilicSec();
         Bas(KeyCode.Joystick1Button0);
         Assert.Equal(37, dusman.health);
+
+        // Presses are read every frame, also while time is frozen.
+        Time.timeScale = 0;
+        Bas(KeyCode.Joystick1Button0);
+        Assert.Equal(22, dusman.health);
     }
 
     [Fact]
@@ -251,7 +256,7 @@ public class OyunTestleri
     }
 
     [Fact]
-    public void EnemyBarShowsTheStruckEnemysHealthDuringCombatOnly()
+    public void EnemyBarShowsTheStruckEnemysHealthDuringCombatOnlyAlsoForAFighterSpawnedLater()
     {
         Sahne s = Basla();
         Assert.False(s.enemyCan.Enemmi.activeSelf);
@@ -261,6 +266,18 @@ public class OyunTestleri
         Assert.Equal(0.75, En(s.enemyCan.canbar), 3);
         EngineLoop.Step(260);
         Assert.False(s.enemyCan.Enemmi.activeSelf);
+
+        // A fighter spawned after the start: no step throws, and the lookups 0.1 s later find it.
+        s = new Sahne("Level1");
+        s.karakter.SetActive(false);
+        EngineLoop.Step();
+        s.karakter.SetActive(true);
+        EngineLoop.Step(6);
+        s.figher.AtaBin();
+        s.envanter.YaySec();
+        Bas(KeyCode.Joystick1Button1);
+        EngineLoop.Step(2);
+        Assert.True(s.enemyCan.Enemmi.activeSelf);
     }
 
     [Fact]
