@@ -15,17 +15,17 @@ public class Level : MonoBehaviour
     /// Starts true and goes false on a qualifying contact. dieMethod proceeds only while it is
     /// false.
     /// </summary>
-    private bool dying;
+    private bool awaitingContact;
     /// <summary>
     /// Starts true and is cleared after the first completion, which keeps the sequence from
     /// repeating.
     /// </summary>
-    private bool die;
+    private bool notYetCompleted;
     public MoneyManager theMM;
     void Start()
     {
-        dying = true;
-        die = true;
+        awaitingContact = true;
+        notYetCompleted = true;
         // Needs a MoneyManager somewhere in the scene. Without one, theMM is null and the coin
         // award throws after the menu is already shown.
         theMM = FindObjectOfType<MoneyManager>();
@@ -46,7 +46,7 @@ public class Level : MonoBehaviour
         // be called.
         if (temas.gameObject.name == "Karakter" || temas.gameObject.tag == "Rehine")
         {
-            dying = false;
+            awaitingContact = false;
             Debug.Log("LevelUp");
             // The method is looked up by its string name, so renaming dieMethod breaks this
             // without a compile error. The 2 second delay is in scaled time, so it stalls while
@@ -63,12 +63,12 @@ public class Level : MonoBehaviour
 
 
         // Runs the completion sequence once per scene instance. Every qualifying contact queues
-        // its own call, but only the first call finds die still true, and it then clears die for
-        // good. Later calls, including ones queued after completion, fall through.
-        if (!dying && die)
+        // its own call, but only the first call finds notYetCompleted still true, and it then
+        // clears it for good. Later calls, including ones queued after completion, fall through.
+        if (!awaitingContact && notYetCompleted)
         {
-            dying = true;
-            die = false;
+            awaitingContact = true;
+            notYetCompleted = false;
             // timeScale is global and survives scene loads, so play stays frozen until something
             // sets it back. Anything already queued with Invoke is frozen too.
             Time.timeScale = 0f;
