@@ -70,7 +70,7 @@ if (experience >= experienceBase) {
 
 
 // dyx makes this run once per scene; without it, ads and the menu would fire every frame.
-if (Figher.dying == false && dyx== false &&  Figher.Mounted == false && ThirdPersonController.dyer == true ) {
+if (Figher.alive == false && dyx== false &&  Figher.Mounted == false && ThirdPersonController.dead == true ) {
 ReklamScript.InsterstitialGoster();
 ReklamScript.BannerGoster();
 OverMenu.SetActive(true);
@@ -80,7 +80,7 @@ dyx = true;
 }
 
 	// While mounted, the menu opens without the third-person death flag.
-	if (Figher.dying == false && dyx== false && Figher.Mounted == true) {
+	if (Figher.alive == false && dyx== false && Figher.Mounted == true) {
 ReklamScript.InsterstitialGoster();
 ReklamScript.BannerGoster();
 OverMenu.SetActive(true);

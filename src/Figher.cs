@@ -12,7 +12,7 @@ public class Figher : MonoBehaviour
     /// True while the fighter lives, set in Start; goes false once heal reaches 0, which opens
     /// CanBari's game-over menu.
     /// </summary>
-    public static bool dying;
+    public static bool alive;
     public static bool Mounted;
 
     /// <summary>
@@ -33,7 +33,7 @@ public class Figher : MonoBehaviour
 
     void Start()
     {
-        dying = true;
+        alive = true;
         Mounted = false;
         theCM = FindObjectOfType<CanManager>();
     }
@@ -46,7 +46,7 @@ public class Figher : MonoBehaviour
         }
         if (heal <= 0)
         {
-            dying = false;
+            alive = false;
         }
     }
 

@@ -8,7 +8,7 @@ public class ThirdPersonController : MonoBehaviour
 {
     public static bool Sprint;
     /// <summary>Set once the fighter has died; CanBari opens the game-over menu on foot with it.</summary>
-    public static bool dyer;
+    public static bool dead;
 
     public float walkSpeed = 2f;
     public float sprintSpeed = 6f;
@@ -16,7 +16,7 @@ public class ThirdPersonController : MonoBehaviour
 
     void Start()
     {
-        dyer = false;
+        dead = false;
         fighter = GetComponent<Figher>();
     }
 
@@ -24,9 +24,9 @@ public class ThirdPersonController : MonoBehaviour
     {
         if (fighter.heal <= 0)
         {
-            dyer = true;
+            dead = true;
         }
-        if (dyer)
+        if (dead)
             return;
 
         float hiz = Sprint ? sprintSpeed : walkSpeed;
