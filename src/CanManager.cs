@@ -48,9 +48,9 @@ canText3.text = "" + currentCan;
 
     }
 
-public void AddCan(int goToAdd)
+public void AddCan(int amountToAdd)
 {
-currentCan = currentCan + goToAdd;
+currentCan = currentCan + amountToAdd;
 
 // Every change is saved immediately, so the count survives a crash or quit.
 ObscuredPrefs.SetInt("CurrentHeal", currentCan);
@@ -66,10 +66,10 @@ canText3.text = "" + currentCan;
 }
 
 
-public void ReduceCan(int goToReduce)
+public void ReduceCan(int amountToReduce)
 {
 // Nothing stops the count going below zero; callers must check it first.
-currentCan = currentCan - goToReduce;
+currentCan = currentCan - amountToReduce;
 
 ObscuredPrefs.SetInt("CurrentHeal", currentCan);
 

@@ -27,9 +27,9 @@ public class MoneyManager : MonoBehaviour
             moneyText.text = "" + currentMoney;
     }
 
-    public void AddMoney(int goToAdd)
+    public void AddMoney(int amountToAdd)
     {
-        currentMoney = currentMoney + goToAdd;
+        currentMoney = currentMoney + amountToAdd;
 
         // Every change is saved immediately, as CanManager does.
         ObscuredPrefs.SetInt("CurrentMoney", currentMoney);
